@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace TestWPF {
+	public partial class App : Application {
+	}
+}
