@@ -50,8 +50,8 @@ namespace TestWPF {
 
 				for (int j = 0; j < 2; j++) {
 					el = new Ellipse() {
-						Width = 18,
-						Height = 18,
+						Width = elDiam,
+						Height = elDiam,
 						Stroke = (SolidColorBrush)new BrushConverter().ConvertFrom("#4a7537"),
 						StrokeThickness = 2
 					};
