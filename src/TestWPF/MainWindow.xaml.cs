@@ -26,7 +26,7 @@ namespace TestWPF {
 
 			System.Random rand = new System.Random();
 
-			int elementWidth = 57;
+			int elementLeft = 57;
 
 			// The bound is redrawn on every pass but is never below 3, so 3 to 6 boxes are drawn.
 			for (int i = 0; i < rand.Next(3, 7); i++) {
@@ -40,9 +40,9 @@ namespace TestWPF {
 				};
 				Canv.Children.Add(r);
 
-				Canvas.SetLeft(r, elementWidth);
+				Canvas.SetLeft(r, elementLeft);
 
-				int left = elementWidth;
+				int left = elementLeft;
 				int right = left + (int)r.Width;
 
 				int top = 0;
@@ -70,7 +70,7 @@ namespace TestWPF {
 
 				// Boxes start at 57, 235, 413 and so on. A sixth box ends at 1068, leaving 57 px
 				// to 1125.
-				elementWidth += (int)r.Width + 57;
+				elementLeft += (int)r.Width + 57;
 			}
 
 
