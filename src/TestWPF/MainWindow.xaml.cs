@@ -104,7 +104,7 @@ namespace TestWPF {
 				int xOffset = rand.Next(10, 31);
 				// The two stubs always total 41 px, which is the gap between a right circle's
 				// outer edge and the next box's left circle. So both stubs meet the vertical line.
-				int yOffset = 41 - xOffset;
+				int nextXOffset = 41 - xOffset;
 
 				l = new Line() {
 					Width = 1125,
@@ -123,7 +123,7 @@ namespace TestWPF {
 					Height = 450,
 					StrokeThickness = 2,
 					Stroke = (SolidColorBrush)new BrushConverter().ConvertFrom("#4a7537"),
-					X1 = elems[i + 1].x - yOffset,
+					X1 = elems[i + 1].x - nextXOffset,
 					Y1 = elems[i + 1].y + elDiam / 2f,
 					X2 = elems[i + 1].x,
 					Y2 = elems[i + 1].y + elDiam / 2f
