@@ -130,10 +130,10 @@ namespace TestWPF {
 				};
 				Canv.Children.Add(l);
 
-				double firstElHalfHeight = elems[i].y + elDiam / 2f;
-				double secondElHalfHeight = elems[i + 1].y + elDiam / 2f;
+				double firstElCenterY = elems[i].y + elDiam / 2f;
+				double secondElCenterY = elems[i + 1].y + elDiam / 2f;
 
-				int dir = firstElHalfHeight > secondElHalfHeight ? -1 : 1;
+				int dir = firstElCenterY > secondElCenterY ? -1 : 1;
 
 				// Each end is pushed 1 px past its stub to close the corners. Equal heights give a
 				// 2 px segment.
@@ -143,9 +143,9 @@ namespace TestWPF {
 					StrokeThickness = 2,
 					Stroke = (SolidColorBrush)new BrushConverter().ConvertFrom("#4a7537"),
 					X1 = elems[i].x + elDiam + xOffset,
-					Y1 = firstElHalfHeight - dir,
+					Y1 = firstElCenterY - dir,
 					X2 = elems[i].x + elDiam + xOffset,
-					Y2 = secondElHalfHeight + dir
+					Y2 = secondElCenterY + dir
 				};
 				Canv.Children.Add(l);
 			}
